@@ -1,4 +1,4 @@
-// Stand-in for the SqlSugar ORM, which no registry serves: the calls Program.cs makes.
+// Stand-in for the SqlSugar ORM, which no registry serves: what Program.cs calls.
 using Dapper;
 using Npgsql;
 namespace SqlSugar

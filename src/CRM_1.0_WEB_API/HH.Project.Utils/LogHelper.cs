@@ -4,7 +4,7 @@ namespace HH.Project.Utils.Log
     {
         public static void WriteLog(string message, string title)
         {
-            File.AppendAllText("log.txt", DateTime.Now + " " + title + " " + message + Environment.NewLine);
+            File.AppendAllText("log.txt", DateTime.Now + " " + title + " " + message + "\n");
         }
     }
 }
