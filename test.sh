@@ -7,7 +7,7 @@ CREATE TABLE DV_VisitStage (Id, Name) AS VALUES (1,'M6'),(2,'M5'),(3,'M3');
 CREATE TABLE OR_Person (Id, PsnNum) AS VALUES (1,'u1');
 CREATE TABLE CUS_Customer (Id, CompanyName, visitStage) AS VALUES (1,'A',1),(2,'B',2),(3,'C',3);
 CREATE TABLE DV_DayVisitRecord (Id, VisitCustomerId, IdCreater, VisitTime, PredictOrderDate) AS VALUES
-(1,1,1,now(),now()),(2,2,1,now(),now()),(3,3,1,now(),now()),(4,1,1,now(),NULL),(5,2,1,now(),current_date-1);
+(1,3,9,now(),now()),(2,1,1,now(),now()),(3,2,1,now(),now()),(4,1,1,now(),NULL),(5,2,1,now(),current_date-1);
 SQL
 python3 stubs/dingtalk.py 8765 > /tmp/dd &
 sleep 1

@@ -31,7 +31,7 @@ namespace Ralrolix.PredictOrderPushMessage
                     foreach (var item in selList)
                     {
                         var cusInfo = cusList.FirstOrDefault(w => w.Id == item.VisitCustomerId);
-                        var sendUser = personList.FirstOrDefault(f => f.Id == item.IdCreater).PsnNum;
+                        var sendUser = personList.FirstOrDefault(f => f.Id == item.IdCreater)?.PsnNum;
                         var visitStageId = cusInfo?.visitStage ?? 0;
                         string visitStage = visitStageList.FirstOrDefault(f => f.Id == visitStageId)?.Name;
                         if (visitStage != null && (visitStage.Contains("M6") || visitStage.Contains("M5")))
