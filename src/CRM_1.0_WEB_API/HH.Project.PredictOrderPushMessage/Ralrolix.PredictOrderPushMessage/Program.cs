@@ -23,7 +23,7 @@ namespace Ralrolix.PredictOrderPushMessage
                     var cusList = db.Queryable<CUS_Customer>().ToList();
                     var visitStageList = db.Queryable<DV_VisitStage>().ToList();
                     var personList = db.Queryable<OR_Person>().ToList();
-                    DateTime dateNow = Convert.ToDateTime(System.DateTime.Now);
+                    DateTime dateNow = DateTime.Now;
 
                     var selList = db.Queryable<DV_DayVisitRecord>().Where(w => w.PredictOrderDate != null && SqlFunc.DateIsSame(dateNow, Convert.ToDateTime(w.PredictOrderDate), DateType.Day)).ToList();
                     LogHelper.WriteLog("需要推送的id：" + JsonConvert.SerializeObject(selList.Select(s => s.Id).ToList()), "OP");
