@@ -40,7 +40,7 @@ namespace Ralrolix.PredictOrderPushMessage
                             string title = "日拜访提醒";
                             string message = "您在" + item.VisitTime + "拜访了客户：【" + cusInfo.CompanyName + "】，并预估将在今天成单/签约，点击“查看详情”创建拜访计划。";
                             string url = "http://203.0.113.10:12732/Mobile/#/list?isGetOrder=ture&id=" + item.Id.ToString();
-                            var res = DingTalks.SendInformation(AllCore.agentId, sendUser, title, message, "查看详情", url, AccessToken.GetAccessToken());
+                            DingTalks.SendInformation(AllCore.agentId, sendUser, title, message, "查看详情", url, AccessToken.GetAccessToken());
                         }
                     }
                     LogHelper.WriteLog("推送完成", "OP");
